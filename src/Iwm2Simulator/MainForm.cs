@@ -15,6 +15,10 @@ namespace Iwm2Simulator
 		Iwm2TcpSimul.ReaderDisconnectCallback onReaderDisconnect;
 		Iwm2TcpSimul.ReaderLedsCallback onReaderLedsCommand;
 		Iwm2TcpSimul.ReaderBuzzerCallback onReaderBuzzerCommand;
+		Iwm2TcpSimul.ModuleConnectCallback onModuleConnect;
+		Iwm2TcpSimul.ModuleDisconnectCallback onModuleDisconnect;
+		Iwm2TcpSimul.ModuleSetOutputCallback onModuleOutputSet;
+		Iwm2TcpSimul.ModuleClearOutputCallback onModuleOutputClear;
 		private Iwm2HandyDrummerIPControl iwm2HandyDrummerIPControl1;
 		private Iwm2TagControl iwm2TagControl1;
 		private System.Windows.Forms.Timer timer1;
@@ -41,12 +45,20 @@ namespace Iwm2Simulator
 			onReaderDisconnect   = new Iwm2TcpSimul.ReaderDisconnectCallback(OnReaderDisconnect);
 			onReaderLedsCommand  = new Iwm2TcpSimul.ReaderLedsCallback(OnReaderLedsCommand);
 			onReaderBuzzerCommand = new Iwm2TcpSimul.ReaderBuzzerCallback(OnReaderBuzzerCommand);
+			onModuleConnect      = new Iwm2TcpSimul.ModuleConnectCallback(OnModuleConnect);
+			onModuleDisconnect   = new Iwm2TcpSimul.ModuleDisconnectCallback(OnModuleDisconnect);
+			onModuleOutputSet    = new Iwm2TcpSimul.ModuleSetOutputCallback(OnModuleOutputSet);
+			onModuleOutputClear  = new Iwm2TcpSimul.ModuleClearOutputCallback(OnModuleOutputClear);
 			
 			Iwm2TcpSimul.Init();
 			// Registered once here, so the handlers are set before Start can first be clicked.
 			Iwm2TcpSimul.SetReaderCallbacks(
 				onReaderConnect, onReaderDisconnect,
 				onReaderLedsCommand, onReaderBuzzerCommand
+				);
+			Iwm2TcpSimul.SetModuleCallbacks(
+				onModuleConnect, onModuleDisconnect,
+				onModuleOutputSet, onModuleOutputClear
 				);
 		}
 		
@@ -58,6 +70,7 @@ namespace Iwm2Simulator
 			btnStart.Enabled = false;
 			// Reader index 0 is the one dropped badges are sent to.
 			Iwm2TcpSimul.EnableReader(0, 3999);
+			Iwm2TcpSimul.EnableModule(0, 4000);
 			Iwm2TcpSimul.Start();
 			btnStop.Enabled = true;
 		}
@@ -128,11 +141,11 @@ namespace Iwm2Simulator
 			mutex.ReleaseMutex();
 		}
 
-		void OnModuleOutputSet(byte mio_idx, byte out_idx, ushort out_set_time_s)
+		void OnModuleOutputSet(byte mio_idx, byte out_idx, ushort out_set_time_ms)
 		{
 			Console.WriteLine("Module:Set Output");
 			mutex.WaitOne();
-			iwm2HandyDrummerIPControl1.OnOutputSet(out_idx, out_set_time_s);
+			iwm2HandyDrummerIPControl1.OnOutputSet(out_idx, out_set_time_ms);
 			mutex.ReleaseMutex();
 		}
 
@@ -160,6 +173,7 @@ namespace Iwm2Simulator
 		{
 			mutex.WaitOne();
 			iwm2FunkyGateIPControl1.Tick();
+			iwm2HandyDrummerIPControl1.Tick();
 			mutex.ReleaseMutex();
 		}
 		
@@ -169,14 +183,15 @@ namespace Iwm2Simulator
 		}
 		
 		/// <summary>
-		/// DoDragDrop blocks until the drop ends; clearing the flag lets each mouse press start at
-		/// most one drag.
+		/// DoDragDrop blocks until the drop ends, and mouse moves may still arrive meanwhile (Mono);
+		/// clearing the flag first lets each mouse press start at most one drag.
 		/// </summary>
 		void Iwm2TagControl1MouseMove(object sender, MouseEventArgs e)
 		{
-			if (dragging)
+			if (dragging) {
+				dragging = false;
 				iwm2TagControl1.DoDragDrop(iwm2TagControl1.Value, DragDropEffects.Copy);
-			dragging = false;
+			}
 		}
 		/// <summary>
 		/// Only text is accepted, so the drop handler can cast the data to string.
@@ -279,12 +294,13 @@ namespace Iwm2Simulator
 			this.iwm2HandyDrummerIPControl1.Name = "iwm2HandyDrummerIPControl1";
 			this.iwm2HandyDrummerIPControl1.Size = new System.Drawing.Size(317, 79);
 			this.iwm2HandyDrummerIPControl1.TabIndex = 6;
+			this.iwm2HandyDrummerIPControl1.InputChanged += new Iwm2HandyDrummerIPControl.InputChangedHandler(this.OnModuleInputChanged);
 			// 
 			// MainForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(204, 497);
+			this.ClientSize = new System.Drawing.Size(666, 497);
 			this.Controls.Add(this.iwm2HandyDrummerIPControl1);
 			this.Controls.Add(this.iwm2TagControl1);
 			this.Controls.Add(this.iwm2FunkyGateIPControl1);
