@@ -131,13 +131,18 @@ namespace Iwm2Simulator.Tests
             new Host(3999).Dispose();
         }
 
+        private void NetworkLedFollowsTheHost(Control device, int port)
+        {
+            Start();
+            using (new Host(port))
+                WaitFor(() => Shown(device, "LedNetworkOn") && !Shown(device, "LedNetworkOff"));
+            WaitFor(() => Shown(device, "LedNetworkOff") && !Shown(device, "LedNetworkOn"));
+        }
+
         [Fact]
         public void ReaderNetworkLedFollowsTheHost()
         {
-            Start();
-            using (new Host(3999))
-                WaitFor(() => Shown(Reader, "LedNetworkOn") && !Shown(Reader, "LedNetworkOff"));
-            WaitFor(() => Shown(Reader, "LedNetworkOff") && !Shown(Reader, "LedNetworkOn"));
+            NetworkLedFollowsTheHost(Reader, 3999);
         }
 
         [Fact]
@@ -147,14 +152,14 @@ namespace Iwm2Simulator.Tests
             using (Host host = new Host(3999))
             {
                 Stopwatch watch = Stopwatch.StartNew();
-                host.Send("LEDS 1 300 16");
+                host.Send("LEDS 1 500 16");
                 WaitFor(() => Shown(Reader, "LedRedOn") && Shown(Reader, "LedGreenOff"));
                 WaitFor(() => Shown(Reader, "LedRedOff") && Shown(Reader, "LedGreenOn"));
-                Assert.True(watch.ElapsedMilliseconds >= 300);
+                Assert.True(watch.ElapsedMilliseconds >= 500);
 
                 host.Send("LEDS 17 65535 0");
                 WaitFor(() => Shown(Reader, "LedRedOn") && Shown(Reader, "LedGreenOn"));
-                Thread.Sleep(400);
+                Thread.Sleep(600);
                 WaitFor(() => Shown(Reader, "LedRedOn") && Shown(Reader, "LedGreenOn"));
             }
         }
@@ -166,10 +171,10 @@ namespace Iwm2Simulator.Tests
             using (Host host = new Host(3999))
             {
                 Stopwatch watch = Stopwatch.StartNew();
-                host.Send("BUZZER 300");
+                host.Send("BUZZER 500");
                 WaitFor(() => Shown(Reader, "Buzzer"));
                 WaitFor(() => !Shown(Reader, "Buzzer"));
-                Assert.True(watch.ElapsedMilliseconds >= 300);
+                Assert.True(watch.ElapsedMilliseconds >= 500);
 
                 host.Send("BUZZER 60000");
                 WaitFor(() => Shown(Reader, "Buzzer"));
@@ -248,10 +253,7 @@ namespace Iwm2Simulator.Tests
         [Fact]
         public void ModuleNetworkLedFollowsTheHost()
         {
-            Start();
-            using (new Host(4000))
-                WaitFor(() => Shown(Module, "LedNetworkOn") && !Shown(Module, "LedNetworkOff"));
-            WaitFor(() => Shown(Module, "LedNetworkOff") && !Shown(Module, "LedNetworkOn"));
+            NetworkLedFollowsTheHost(Module, 4000);
         }
 
         [Fact]
@@ -262,11 +264,11 @@ namespace Iwm2Simulator.Tests
             {
                 Stopwatch watch = Stopwatch.StartNew();
                 host.Send("SET 1 65535");
-                host.Send("SET 2 300");
-                host.Send("SET 4 300");
+                host.Send("SET 2 500");
+                host.Send("SET 4 500");
                 WaitFor(() => Shown(Module, "OutputOn1") && Shown(Module, "OutputOn2"));
                 WaitFor(() => Shown(Module, "OutputOff2"));
-                Assert.True(watch.ElapsedMilliseconds >= 300);
+                Assert.True(watch.ElapsedMilliseconds >= 500);
                 Assert.True(Shown(Module, "OutputOn1") && Shown(Module, "OutputOff0") && Shown(Module, "OutputOff3"));
 
                 host.Send("CLEAR 1");
