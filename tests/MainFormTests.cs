@@ -44,10 +44,10 @@ namespace Iwm2Simulator.Tests
         /// <summary>
         /// Lets the form's timer run until the condition holds, for 3 seconds at most.
         /// </summary>
-        private static void WaitFor(Func<bool> condition)
+        private static void WaitFor(Func<bool> condition, int milliseconds = 3000)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 3000)
+            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
@@ -159,8 +159,8 @@ namespace Iwm2Simulator.Tests
 
                 host.Send("LEDS 17 65535 0");
                 WaitFor(() => Shown(Reader, "LedRedOn") && Shown(Reader, "LedGreenOn"));
-                Thread.Sleep(600);
-                WaitFor(() => Shown(Reader, "LedRedOn") && Shown(Reader, "LedGreenOn"));
+                WaitFor(() => watch.ElapsedMilliseconds >= 1200, 1500);
+                Assert.True(Shown(Reader, "LedRedOn") && Shown(Reader, "LedGreenOn"));
             }
         }
 
