@@ -75,7 +75,7 @@ namespace Iwm2Simulator
 			btnStop.Enabled = true;
 		}
 		
-		void BtpStopClick(object sender, EventArgs e)
+		void BtnStopClick(object sender, EventArgs e)
 		{
 			Console.WriteLine("Stop...");
 			btnStop.Enabled = false;
@@ -260,7 +260,7 @@ namespace Iwm2Simulator
 			this.btnStop.TabIndex = 1;
 			this.btnStop.Text = "Stop";
 			this.btnStop.UseVisualStyleBackColor = true;
-			this.btnStop.Click += new System.EventHandler(this.BtpStopClick);
+			this.btnStop.Click += new System.EventHandler(this.BtnStopClick);
 			// 
 			// iwm2FunkyGateIPControl1
 			// 
