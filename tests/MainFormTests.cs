@@ -198,7 +198,7 @@ namespace Iwm2Simulator.Tests
                 for (int mode = 0; mode < 16; mode++)
                 {
                     // The red LED in the low nibble, the green one in the next; higher bits are ignored.
-                    reader.OnLedsCommand((ushort) (0x100 | (mode << 4) | (15 - mode)), 65535, 0);
+                    reader.OnLedsCommand((ushort) (0x100 | (mode << 4) | (15 - mode)), ushort.MaxValue, 0);
                     string red = "", green = "";
                     for (int tick = 0; tick < 8; tick++)
                     {

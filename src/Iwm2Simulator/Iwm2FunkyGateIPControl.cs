@@ -151,7 +151,7 @@ namespace Iwm2Simulator
         {
             Console.WriteLine("OnLedsCommand");
             // Reset LEDs to new values
-            if (leds_time_ms == 65535)
+            if (leds_time_ms == ushort.MaxValue)
             {
                 // Max means don't go away
                 led_next_when = DateTime.MaxValue;
@@ -173,7 +173,7 @@ namespace Iwm2Simulator
         public void OnBuzzerCommand(ushort buzzer_time_ms)
         {
             // MinValue is always in the past, so the next Tick hides the buzzer.
-            if (buzzer_time_ms == 65535)
+            if (buzzer_time_ms == ushort.MaxValue)
             {
                 // Turn buzzer off immediately
                 buzzer_off_when = DateTime.MinValue;

@@ -78,7 +78,7 @@ namespace Iwm2Simulator
             // The module has no such output
             if (out_idx >= output_off_when.Length)
                 return;
-            if (out_set_time_ms == 65535)
+            if (out_set_time_ms == ushort.MaxValue)
             {
                 // Max means don't go away
                 output_off_when[out_idx] = DateTime.MaxValue;
