@@ -54,7 +54,7 @@ namespace Iwm2Simulator
                 case (3):  // Off
                     break;
 
-                case (4):  /// Fast blink
+                case (4):  // Fast blink
                     result = ((ticks & 0x01) != 0);
                     break;
 
@@ -62,7 +62,7 @@ namespace Iwm2Simulator
                     result = ((ticks & 0x02) != 0);
                     break;
 
-                case (6):  // Slow blink (opposite phase
+                case (6):  // Slow blink (opposite phase)
                     result = ((ticks & 0x04) == 0);
                     break;
 
